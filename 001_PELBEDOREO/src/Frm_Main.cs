@@ -1,0 +1,912 @@
+using PELBEDOR.EO.Base;
+using PELBEDOR.EO.Controls;
+using PELBEDOR.Forms;
+using PELBEDOR.Utilities;
+using SevenZip;
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Drawing;
+using System.IO;
+
+
+
+namespace PELBEDOR.EO
+{
+    public partial class Frm_Main : Form
+    {
+        private void DoTabsPriority()
+        {
+            if (Program.ProfileManager.Profile.TabsPriorityEnabled == false)
+            {
+                return;
+            }
+
+            foreach (string id in Program.ProfileManager.Profile.TabsPriority_DownLeft)
+            {
+                ICControl ic = GetICControlByID(id.ToLower());
+
+                if (ic.IsInfoOk)
+                {
+                    tabControl_DownLeft.SelectedIndex = tabs_downLeft[ic];
+
+                    break;
+                }
+            }
+
+            foreach (string id in Program.ProfileManager.Profile.TabsPriority_DownRight)
+            {
+                ICControl ic = GetICControlByID(id.ToLower());
+
+                if (ic.IsInfoOk)
+                {
+                    tabControl_DownRight.SelectedIndex = tabs_downRight[ic];
+
+                    break;
+                }
+            }
+
+            foreach (string id in Program.ProfileManager.Profile.TabsPriority_TopLeft)
+            {
+                ICControl ic = GetICControlByID(id.ToLower());
+
+                if (ic.IsInfoOk)
+                {
+                    tabControl_TopLeft.SelectedIndex = tabs_topLeft[ic];
+
+                    break;
+                }
+            }
+
+            foreach (string id in Program.ProfileManager.Profile.TabsPriority_TopRight)
+            {
+                ICControl ic = GetICControlByID(id.ToLower());
+
+                if (ic.IsInfoOk)
+                {
+                    tabControl_TopRight.SelectedIndex = tabs_topRight[ic];
+
+                    break;
+                }
+            }
+
+            foreach (string id in Program.ProfileManager.Profile.TabsPriority_TopMiddle)
+            {
+                ICControl ic = GetICControlByID(id.ToLower());
+
+                if (ic.IsInfoOk)
+                {
+                    tabControl_TopMiddle.SelectedIndex = tabs_topMiddle[ic];
+
+                    break;
+                }
+            }
+
+            foreach (string id in Program.ProfileManager.Profile.TabsPriority_DownMiddle)
+            {
+                ICControl ic = GetICControlByID(id.ToLower());
+
+                if (ic.IsInfoOk)
+                {
+                    tabControl_DownMiddle.SelectedIndex = tabs_downMiddle[ic];
+
+                    break;
+                }
+            }
+        }
+
+        private ICControl GetICControlByID(string id)
+        {
+            foreach (ICControl ic in iccontrols)
+            {
+                if (ic.ICID == id)
+                {
+                    return ic;
+                }
+            }
+
+            return null;
+        }
+        private void FixInfoTabs()
+        {
+            if (splitContainer_infoTabs_Left.Panel1Collapsed == false && splitContainer_infoTabs_Left.Panel2Collapsed == false)
+            {
+                if (splitContainer_infoTabs_Left.Orientation == Orientation.Horizontal)
+                {
+                    splitContainer_infoTabs_Left.SplitterDistance = splitContainer_infoTabs_Left.Height / 2;
+                }else
+                {
+                    splitContainer_infoTabs_Left.SplitterDistance = splitContainer_infoTabs_Left.Width / 2;
+                }
+            }
+
+            if (splitContainer_infoTabs_main.Panel1Collapsed == false && splitContainer_infoTabs_main.Panel2Collapsed == false)
+            {
+                if (splitContainer_infoTabs_main.Orientation == Orientation.Horizontal)
+                {
+                    splitContainer_infoTabs_main.SplitterDistance = splitContainer_infoTabs_main.Height / 2;
+                }
+                else
+                {
+                    splitContainer_infoTabs_main.SplitterDistance = splitContainer_infoTabs_main.Width / 2;
+                }
+            }
+
+            if (splitContainer_infoTabs_Middle.Panel1Collapsed == false && splitContainer_infoTabs_Middle.Panel2Collapsed == false)
+            {
+                if (splitContainer_infoTabs_Middle.Orientation == Orientation.Horizontal)
+                {
+                    splitContainer_infoTabs_Middle.SplitterDistance = splitContainer_infoTabs_Middle.Height / 2;
+                }
+                else
+                {
+                    splitContainer_infoTabs_Middle.SplitterDistance = splitContainer_infoTabs_Middle.Width / 2;
+                }
+            }
+
+            if (splitContainer_infoTabs_Right.Panel1Collapsed == false && splitContainer_infoTabs_Right.Panel2Collapsed == false)
+            {
+                if (splitContainer_infoTabs_Right.Orientation == Orientation.Horizontal)
+                {
+                    splitContainer_infoTabs_Right.SplitterDistance = splitContainer_infoTabs_Right.Height / 2;
+                }
+                else
+                {
+                    splitContainer_infoTabs_Right.SplitterDistance = splitContainer_infoTabs_Right.Width / 2;
+                }
+            }
+
+            if (splitContainer_RightSequare.Panel1Collapsed == false && splitContainer_RightSequare.Panel2Collapsed == false)
+            {
+                if (splitContainer_RightSequare.Orientation == Orientation.Horizontal)
+                {
+                    splitContainer_RightSequare.SplitterDistance = splitContainer_RightSequare.Height / 2;
+                }
+                else
+                {
+                    splitContainer_RightSequare.SplitterDistance = splitContainer_RightSequare.Width / 2;
+                }
+            }
+        }
+
+        private void AddNewIC(string newic)
+        {
+            bool current = false;
+            foreach (InformationContainer ic in Program.ProfileManager.Profile.InformationContainers)
+            {
+                if (ic is RomDataInformationContainer && ic.Name.ToLower() == newic.ToLower())
+                {
+                    string id = ic.ID;
+                    current = true;
+                    break;
+                }
+            }
+
+            if (current == false)
+            {
+                RomDataInformationContainer newICData = new RomDataInformationContainer(newic);
+                string id = newICData.ID;
+                Program.ProfileManager.Profile.InformationContainers.Add(newICData);
+            }
+        }
+        private void AddDataToRom(string ic, string data, Rom rom)
+        {
+            RomDataICItem ricdata = (RomDataICItem)rom.GetICItem(ic.ToLower());
+
+            if (ricdata != null)
+            {
+                ricdata.Text = data;
+
+                return;
+            }
+
+            ricdata = new RomDataICItem(ic.ToLower());
+            ricdata.Text = data;
+
+            rom.ICItems.Add(ricdata);
+        }
+
+        private void FindInList(List<Rom> roms)
+        {
+            ManagedListView1.Items.Clear();
+
+            string key = ComboBox_search.Text;
+
+            foreach (Rom r in roms)
+            {
+                if (r.Name.Length < key.Length)
+                {
+                    continue;
+                }
+
+                if (SearchmatchWordToolStripMenuItem.Checked == false)
+                {
+                    for (int i = 0; i < r.Name.Length - key.Length + 1; i++)
+                    {
+                        string roMName = r.Name.Substring(i, key.Length);
+
+                        if (SearchcaseSensitiveToolStripMenuItem.Checked == false)
+                        {
+                            if (roMName.ToLower() == key.ToLower())
+                            {
+                                AddRomToList(r);
+                            }
+                        }
+                        else 
+                        {
+                            if (roMName == key)
+                            {
+                                AddRomToList(r);
+                            }
+                        }
+                        
+                    }
+                }else 
+                {
+                    string[] keys = key.Split(' ');
+                    string[] romWords = r.Name.Split(' ');
+
+                    int counter = 0;
+                    for (int l = 0; l < romWords.Length; l++) {
+                        for (int k = 0; k < keys.Length; k++) 
+                        {
+                            if (SearchcaseSensitiveToolStripMenuItem.Checked == false)
+                            {
+                                if (romWords[l].ToLower() == keys[k].ToLower())
+                                {
+                                    counter++;
+                                    keys[k] = "";
+                                    break;
+                                }
+                            }
+                            else
+                            {
+                                if (romWords[l] == keys[k])
+                                {
+                                    keys[k] = "";
+                                    counter++;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+
+                    if (counter >= keys.Length)
+                    {
+                        AddRomToList(r);
+                    }
+                }
+            }
+
+            ManagedListView1.Invalidate();
+        }
+        private void FilterList(List<Rom> roms)
+        {
+            ManagedListView1.Items.Clear();
+
+            RomDataICItem dataicitem;
+            string key = ComboBox_filterSearchKey.Text;
+
+            foreach (Rom r in roms)
+            {
+                dataicitem = (RomDataICItem)r.GetICItem(ComboBox_filter.Text.ToLower());
+
+                if (dataicitem == null)
+                {
+                    continue;
+                }
+
+                if (dataicitem.Text.Length < key.Length)
+                {
+                    continue;
+                }
+
+                if (FiltermatchWordToolStripMenuItem1.Checked == false)
+                {
+                    for (int i = 0; i < dataicitem.Text.Length - key.Length + 1; i++)
+                    {
+                        string roMData = dataicitem.Text.Substring(i, key.Length);
+
+                        if (FiltercaseSensitveToolStripMenuItem.Checked == false)
+                        {
+                            if (roMData.ToLower() == key.ToLower())
+                            {
+                                AddRomToList(r);
+                            }
+                        }else 
+                        {
+                            if (roMData == key)
+                            {
+                                AddRomToList(r);
+                            }
+                        }
+                        
+                    }
+                }else 
+                {
+                    string[] keys = key.Split(' ');
+                    string[] romWords = dataicitem.Text.Split(' ');
+
+                    int counter = 0;
+                    for (int l = 0; l < romWords.Length; l++) {
+                        for (int k = 0; k < keys.Length; k++) 
+                        {
+                            if (FiltercaseSensitveToolStripMenuItem.Checked == false)
+                            {
+                                if (romWords[l].ToLower() == keys[k].ToLower())
+                                {
+                                    counter++;
+                                    keys[k] = "";
+                                    break;
+                                }
+                            }else 
+                            {
+                                if (romWords[l] == keys[k])
+                                {
+                                    keys[k] = "";
+                                    counter++;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+
+                    if (counter >= keys.Length)
+                    {
+                        AddRomToList(r);
+                    }
+                }
+            }
+
+            ManagedListView1.Invalidate();
+        }
+        private void StopAllMedia()
+        {
+            foreach (ICControl ic in iccontrols)
+            {
+                ic.StopMedia();
+            }
+        }
+
+        private void Frm_Main_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (Program.Settings.AlwaysSaveProfileWhenExit == true)
+            {
+                if (File.Exists(Program.ProfileManager.FilePath))
+                {
+                    if (Program.ProfileManager.Save(Program.ProfileManager.FilePath) == true)
+                    {
+                        Save = false;
+                    }else 
+                    {
+                        e.Cancel = true;
+
+                        return;
+                    }
+                }else 
+                {
+                    SaveFileDialog sd = new SaveFileDialog();
+                    sd.Title = Program.ResourceManager.GetString("Save") + " " + Program.ResourceManager.GetString("EmulatorsOrganizerProfile");
+                    sd.Filter = Program.ResourceManager.GetString("EmulatorsOrganizerProfile") + " (*.eop)|*.eop";
+
+                    if (sd.ShowDialog(this) == DialogResult.OK)
+                    {
+                        if (Program.ProfileManager.Save(sd.FileName) == true)
+                        {
+                            Save = false;
+                        }else
+                        {
+                            e.Cancel = true;
+
+                            return;
+                        }
+                    }else
+                    {
+                        e.Cancel = true;
+
+                        return;
+                    }
+                }
+
+                if (WindowState == FormWindowState.Minimized)
+                {
+                    WindowState = FormWindowState.Normal;
+                }
+
+                if (Program.Settings.ClearTempFolder == true)
+                {
+                    ClearTheTempFolder();
+                }
+
+                CloseInformationContainers();
+
+                SaveSettings();
+
+                if (Program.Settings.CloseEmuInProgramExit == true && emuProcess != null)
+                {
+                    emuProcess.Kill();
+                }
+            }else 
+            {
+                if (IsSaveRequired() == true)
+                {
+                    if (WindowState == FormWindowState.Minimized)
+                    {
+                        WindowState = FormWindowState.Normal;
+                    }
+
+                    if (Program.Settings.ClearTempFolder == true)
+                    {
+                        ClearTheTempFolder();
+                    }
+
+                    CloseInformationContainers();
+
+                    SaveSettings();
+
+                    if (Program.Settings.CloseEmuInProgramExit == true && emuProcess != null)
+                    {
+                        emuProcess.Kill();
+                    }
+                }else 
+                {
+                    e.Cancel = true;
+                }
+            }
+        }
+        private void languageToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            int counter = 0;
+            int langid = 0;
+            foreach (ToolStripMenuItem langitem in languageToolStripMenuItem.DropDownItems)
+            {
+                if(langitem.Text == e.ClickedItem.Text)
+                {
+                    langitem.Checked = true;
+                    langid = counter;
+                }else
+                {
+                    langitem.Checked = false;
+                }
+                counter++;
+            }
+            Program.Language = Program.SupportedLanguages[langid, 0];
+            Program.Settings.Language = Program.SupportedLanguages[langid, 0];
+
+            MessageDialog.ShowMessage(Program.ResourceManager.GetString("Message_YouMustRestartTheProgramToApplyLanguage"), Program.ResourceManager.GetString("MessageCaption_ApplyLanguage"));
+        }
+        
+        private void treeView_consoles_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+            TreeNode node = treeView_consoles.SelectedNode;
+
+        }
+        private void treeView_consoles_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+            if (e.Node == null)
+            {
+                return;
+            }
+
+            if (e.Label == "" || e.Label == null)
+            {
+                e.CancelEdit = true;
+
+                return;
+            }
+
+            if (e.Node.GetType() == typeof(TreeNodeConsolesGroup))
+            {
+                if (Program.ProfileManager.Profile.IsConsolesGroupExist(e.Label))
+                {
+                    MessageDialog.ShowMessage(this, Program.ResourceManager.GetString("Message_ThisNameAlreadyTaken"), Program.ResourceManager.GetString("MessageCaption_Rename"), MessageDialogButtons.OK, MessageDialogIcon.Error);
+
+                    e.CancelEdit = true;
+
+                    return;
+                }
+                else
+                {
+                    ((TreeNodeConsolesGroup)e.Node).ConsolesGroup.Name = e.Label;
+
+                    Save = true;
+                }
+            }
+
+            if (e.Node.GetType() == typeof(TreeNodeConsole))
+            {
+                ConsolesGroup selectedcg = ((TreeNodeConsolesGroup)e.Node.Parent).ConsolesGroup;
+                
+
+                if (selectedcg.IsConsoleExist(e.Label))
+                {
+                    MessageDialog.ShowMessage(this, Program.ResourceManager.GetString("Message_ThisNameAlreadyTaken"), Program.ResourceManager.GetString("MessageCaption_Rename"), MessageDialogButtons.OK, MessageDialogIcon.Error);
+
+                    e.CancelEdit = true;
+
+                    return;
+                }
+                else
+                {
+                    ((TreeNodeConsole)e.Node).Console.Name = e.Label;
+
+                    Save = true;
+                }
+            }
+
+            if (e.Node.GetType() == typeof(TreeNodeConsoleCategory))
+            {
+                PELBEDOR.EO.Base.Console selectedc = ((TreeNodeConsole)e.Node.Parent).Console;
+
+                if (selectedc.IsCategoryExist(e.Label))
+                {
+                    MessageDialog.ShowMessage(this, Program.ResourceManager.GetString("Message_ThisNameAlreadyTaken"), Program.ResourceManager.GetString("MessageCaption_Rename"), MessageDialogButtons.OK, MessageDialogIcon.Error);
+
+                    e.CancelEdit = true;
+
+                    return;
+                }
+                else
+                {
+                    foreach (Rom rom in ((TreeNodeConsole)e.Node.Parent).Console.Roms)
+                    {
+                        if (rom.Categories.Contains(((TreeNodeConsoleCategory)e.Node).ConsoleCategory.Name))
+                        {
+                            rom.Categories.Remove(((TreeNodeConsoleCategory)e.Node).ConsoleCategory.Name);
+                            rom.Categories.Add(e.Label);
+                        }
+                    }
+
+                    ((TreeNodeConsoleCategory)e.Node).ConsoleCategory.Name = e.Label;
+
+                    Save = true;
+                }
+            }
+        }
+        private void treeView_consoles_DrawNode(object sender, DrawTreeNodeEventArgs e)
+        {
+            e.Graphics.FillRectangle(new SolidBrush(treeView_consoles.BackColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+
+            int w = trackBar_consolesImageSize.Value;
+            int h = trackBar_consolesImageSize.Value;
+
+            Size s = System.Windows.Forms.TextRenderer.MeasureText(e.Node.Text, treeView_consoles.Font);
+
+            Image img = null;
+
+            int realX = 16;
+            if (e.Node.GetType() == typeof(TreeNodeConsolesGroup))
+            {
+                if (treeView_consoles.SelectedNode == e.Node)
+                {
+                    if (treeView_consoles.Focused)
+                    {
+                        e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                    }
+                    else
+                    {
+                        e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                    }
+
+                    
+                }
+
+                if (e.Node.Nodes.Count > 0)
+                {
+                    if (e.Node.IsExpanded == false)
+                    {
+                        e.Graphics.DrawImage(Properties.Resources.arrowright, e.Bounds.X + 1, e.Bounds.Y + (e.Bounds.Height / 2 - 5), 12, 12);
+                    }
+                    else
+                    {
+                        e.Graphics.DrawImage(Properties.Resources.arrowdown, e.Bounds.X + 1, e.Bounds.Y + (e.Bounds.Height / 2 - 5), 12, 12);
+                    }
+                }
+                img = ((TreeNodeConsolesGroup)e.Node).ConsolesGroup.Icon;
+
+                if (img == null)
+                {
+                    img = Properties.Resources.folder1;
+                }
+
+                e.Graphics.DrawImage(img, e.Bounds.X + realX, e.Bounds.Y + 2, w, h);
+                e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, new SolidBrush(Color.Black), new PointF(e.Bounds.X + w + 20, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
+            }
+
+            realX = realX + 16;
+            if (e.Node.GetType() == typeof(TreeNodeConsole))
+            {
+                if (treeView_consoles.SelectedNode == e.Node)
+                {
+                    if (treeView_consoles.Focused)
+                    {
+                        e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                    }
+                    else
+                    {
+                        e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                    }
+
+                    
+                }
+
+                if (e.Node.Nodes.Count > 0)
+                {
+                    if (e.Node.IsExpanded == false)
+                    {
+                        e.Graphics.DrawImage(Properties.Resources.arrowright, e.Bounds.X + 16, e.Bounds.Y + (e.Bounds.Height / 2 - 5), 12, 12);
+                    }
+                    else
+                    {
+                        e.Graphics.DrawImage(Properties.Resources.arrowdown, e.Bounds.X + 16, e.Bounds.Y + (e.Bounds.Height / 2 - 5), 12, 12);
+                    }
+                }
+
+                img = ((TreeNodeConsole)e.Node).Console.Icon;
+
+                if (img == null)
+                {
+                    img = Properties.Resources.cpu;
+                }
+
+                e.Graphics.DrawImage(img, e.Bounds.X + realX, e.Bounds.Y + 2, w, h);
+                e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, new SolidBrush(Color.Black), new PointF(e.Bounds.X + w + realX, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
+            }
+
+            realX = realX + 16;
+            if (e.Node.GetType() == typeof(TreeNodeConsoleCategory))
+            {
+                if (treeView_consoles.SelectedNode == e.Node)
+                {
+                    if (treeView_consoles.Focused)
+                    {
+                        e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                    }
+                    else
+                    {
+                        e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                    }
+
+                    
+                }
+
+                img = ((TreeNodeConsoleCategory)e.Node).ConsoleCategory.Icon;
+
+                if (img == null)
+                {
+                    img = ((TreeNodeConsole)e.Node.Parent).Console.Icon;
+                }
+
+                if (img == null)
+                {
+                    img = Properties.Resources.cpu;
+                }
+
+                if (e.Bounds.Y > 0)
+                {
+                    e.Graphics.DrawImage(img, e.Bounds.X + realX, e.Bounds.Y + 2, w, h);
+                    e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, new SolidBrush(Color.Black), new PointF(e.Bounds.X + w + realX, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
+                }
+            }
+        }
+        private void trackBar_consolesImageSize_Scroll(object sender, EventArgs e)
+        {
+            imageList_consoles.ImageSize = new Size(trackBar_consolesImageSize.Value, trackBar_consolesImageSize.Value);
+
+            treeView_consoles.Refresh();
+        }
+        private void treeView_consoles_MouseClick(object sender, MouseEventArgs e)
+        {
+            activeType = SelectedType.Consoles;
+
+            deleteToolStripMenuItem.Enabled = true;
+
+            if (e.Button == MouseButtons.Left)
+            {
+                treeView_consoles.SelectedNode = treeView_consoles.GetNodeAt(e.Location);
+
+                ClearRoms();
+                ClearEmulators();
+                StopAllMedia();
+
+                if (treeView_consoles.SelectedNode == null)
+                {
+                    return;
+                }
+
+
+            if (e.Location.X < 25 && treeView_consoles.SelectedNode.GetType() == typeof(TreeNodeConsolesGroup))
+                {
+                    if (treeView_consoles.SelectedNode.IsExpanded)
+                    {
+                        treeView_consoles.SelectedNode.Collapse();
+                    }
+                    else
+                    {
+                        treeView_consoles.SelectedNode.Expand();
+                    }
+                }
+                else if (treeView_consoles.SelectedNode.GetType() == typeof(TreeNodeConsole))
+                {
+                    if (e.Location.X < 25)
+                    {
+                        if (e.Location.X > 10)
+                        {
+                            if (treeView_consoles.SelectedNode.IsExpanded)
+                            {
+                                treeView_consoles.SelectedNode.Collapse();
+                                treeView_consoles.Invalidate();
+                                return;
+                            }
+                            else
+                            {
+                                treeView_consoles.SelectedNode.Expand();
+                                treeView_consoles.Invalidate();
+                                return;
+                            }
+                        }
+                    }
+
+                    RefreshRomsFromConsole(((TreeNodeConsole)treeView_consoles.SelectedNode).Console);
+
+                    RefreshEmulatorsFromConsole(((TreeNodeConsole)treeView_consoles.SelectedNode).Console);
+                }
+                else if (treeView_consoles.SelectedNode.GetType() == typeof(TreeNodeConsoleCategory))
+                {
+                    RefreshRomsFromCategory(((TreeNodeConsole)treeView_consoles.SelectedNode.Parent).Console, ((TreeNodeConsoleCategory)treeView_consoles.SelectedNode).ConsoleCategory.Name);
+
+                    RefreshEmulatorsFromConsole(((TreeNodeConsole)treeView_consoles.SelectedNode.Parent).Console);
+                }
+            }
+
+            treeView_consoles.Invalidate();
+        }
+        private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog sd = new SaveFileDialog();
+            sd.Title = Program.ResourceManager.GetString("Save") + " " + Program.ResourceManager.GetString("EmulatorsOrganizerProfile");
+            sd.Filter = Program.ResourceManager.GetString("EmulatorsOrganizerProfile") + " (*.eop)|*.eop";
+
+            if (sd.ShowDialog(this) == DialogResult.OK)
+            {
+                if (Program.ProfileManager.Save(sd.FileName) == true)
+                {
+                    Save = false;
+                }
+            }
+        }
+        
+        private void recentToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            if (File.Exists(HelperTools.GetFullPath(e.ClickedItem.Text)))
+            {
+                OpenProfile(HelperTools.GetFullPath(e.ClickedItem.Text));
+            }else
+            {
+                MessageBox.Show("This profile is not exist");
+
+                Program.Settings.RecentProfiles.Remove(e.ClickedItem.Text);
+
+                RefreshRecents();
+            }
+        }
+          
+        private void tabPage5_Enter(object sender, EventArgs e)
+        {
+            activeType = SelectedType.Consoles;
+
+            deleteToolStripMenuItem.Enabled = true;
+
+            panel_belowConsoles.Visible = true;
+
+            toolStripButton4.Enabled = toolStripButton5.Enabled = treeView_consoles.SelectedNode != null;
+
+            toolStripSplitButton2.Enabled = treeView_consoles.Nodes.Count > 0;
+        }
+        private void tabPage5_Leave(object sender, EventArgs e)
+        {
+            panel_belowConsoles.Visible = false;
+        }
+        private void groupBox2_Enter(object sender, EventArgs e)
+        {
+            deleteToolStripMenuItem.Enabled = true;
+
+            activeType = SelectedType.Emulators;
+
+            panel_belowEmulators.Visible = true;
+
+            toolStripButton6.Enabled = toolStripButton7.Enabled = listView_emulators.SelectedItems.Count == 1;
+
+            toolStripSplitButton3.Enabled = listView_emulators.Items.Count > 0;
+        }
+        private void groupBox2_Leave(object sender, EventArgs e)
+        {
+            panel_belowEmulators.Visible = false;
+        }
+        private void emuPanelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Program.Settings.EmuPanelVisible = !Program.Settings.EmuPanelVisible;
+
+            toolStripButton_emuPanel.Checked = emuPanelToolStripMenuItem.Checked = Program.Settings.EmuPanelVisible;
+
+            splitContainer_Roms_EmuPanel.Panel2Collapsed = !Program.Settings.EmuPanelVisible;
+        }
+        private void toolStripButton_emuPanel_Click(object sender, EventArgs e)
+        {
+            emuPanelToolStripMenuItem_Click(sender, e);
+        }
+        private void toolStripButton4_Click(object sender, EventArgs e)
+        {
+            if (treeView_consoles.SelectedNode == null)
+            {
+                return;
+            }
+
+            if (treeView_consoles.SelectedNode.GetType() == typeof(TreeNodeConsolesGroup))
+            {
+                TreeNodeConsolesGroup cgTN = (TreeNodeConsolesGroup)treeView_consoles.SelectedNode;
+
+                int index = treeView_consoles.SelectedNode.Index;
+                Program.ProfileManager.Profile.ConsoleGroups.RemoveAt(index);
+                treeView_consoles.Nodes.RemoveAt(index);
+
+                if (index > 0)
+                {
+                    index--;
+                }
+
+                Program.ProfileManager.Profile.ConsoleGroups.Insert(index, cgTN.ConsolesGroup);
+                treeView_consoles.Nodes.Insert(index, cgTN);
+
+                treeView_consoles.SelectedNode = cgTN;
+
+                Save = true;
+            }
+
+            if (treeView_consoles.SelectedNode.GetType() == typeof(TreeNodeConsole))
+            {
+                TreeNodeConsole cTN = (TreeNodeConsole)treeView_consoles.SelectedNode;
+
+                int index = treeView_consoles.SelectedNode.Index;
+                ((TreeNodeConsolesGroup)treeView_consoles.SelectedNode.Parent).ConsolesGroup.Consoles.RemoveAt(index);
+                treeView_consoles.SelectedNode.Parent.Nodes.RemoveAt(index);
+
+                if (index > 0)
+                {
+                    index--;
+                }
+
+                ((TreeNodeConsolesGroup)treeView_consoles.SelectedNode.Parent).ConsolesGroup.Consoles.Insert(index, cTN.Console);
+                treeView_consoles.SelectedNode.Parent.Nodes.Insert(index, cTN);
+
+                treeView_consoles.SelectedNode = cTN;
+
+                Save = true;
+            }
+
+            if (treeView_consoles.SelectedNode.GetType() == typeof(TreeNodeConsoleCategory))
+            {
+                TreeNodeConsoleCategory ccTN = (TreeNodeConsoleCategory)treeView_consoles.SelectedNode;
+
+                int index = treeView_consoles.SelectedNode.Index;
+                ((TreeNodeConsole)treeView_consoles.SelectedNode.Parent).Console.Categories.RemoveAt(index);
+                treeView_consoles.SelectedNode.Parent.Nodes.RemoveAt(index);
+
+                if (index > 0)
+                {
+                    index--;
+                }
+
+                ((TreeNodeConsole)treeView_consoles.SelectedNode.Parent).Console.Categories.Insert(index, ccTN.ConsoleCategory);
+                treeView_consoles.SelectedNode.Parent.Nodes.Insert(index, ccTN);
+
+                treeView_consoles.SelectedNode = ccTN;
+
+                Save = true;
+            }
+        }
+    }
+}
