@@ -2,8 +2,8 @@ using PELBEDOR.EO.Base;
 using PELBEDOR.EO.Controls;
 using PELBEDOR.Forms;
 using PELBEDOR.Utilities;
-using SevenZip;
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Data;
@@ -18,6 +18,42 @@ namespace PELBEDOR.EO
 {
     public partial class Frm_Main : Form
     {
+        private enum SelectedType
+        {
+            Consoles,
+            Emulators
+        }
+
+        private SelectedType activeType;
+        // True while the profile has changes that are not saved.
+        private bool Save;
+        private Process emuProcess;
+        private List<ICControl> iccontrols = new List<ICControl>();
+        // Each info tab control's ICControls, with the index of the tab that holds them.
+        private Dictionary<ICControl, int> tabs_topLeft = new Dictionary<ICControl, int>();
+        private Dictionary<ICControl, int> tabs_topMiddle = new Dictionary<ICControl, int>();
+        private Dictionary<ICControl, int> tabs_topRight = new Dictionary<ICControl, int>();
+        private Dictionary<ICControl, int> tabs_downLeft = new Dictionary<ICControl, int>();
+        private Dictionary<ICControl, int> tabs_downMiddle = new Dictionary<ICControl, int>();
+        private Dictionary<ICControl, int> tabs_downRight = new Dictionary<ICControl, int>();
+
+        public Frm_Main()
+        {
+            InitializeComponent();
+
+            for (int i = 0; i < Program.SupportedLanguages.GetLength(0); i++)
+            {
+                ToolStripMenuItem langitem = new ToolStripMenuItem(Program.SupportedLanguages[i, 1]);
+                langitem.Checked = Program.SupportedLanguages[i, 0] == Program.Language;
+                languageToolStripMenuItem.DropDownItems.Add(langitem);
+            }
+
+            toolStripButton_emuPanel.Checked = emuPanelToolStripMenuItem.Checked = Program.Settings.EmuPanelVisible;
+            splitContainer_Roms_EmuPanel.Panel2Collapsed = !Program.Settings.EmuPanelVisible;
+
+            RefreshRecents();
+        }
+
         private void DoTabsPriority()
         {
             if (Program.ProfileManager.Profile.TabsPriorityEnabled == false)
@@ -707,6 +743,7 @@ namespace PELBEDOR.EO
             if (e.Button == MouseButtons.Left)
             {
                 treeView_consoles.SelectedNode = treeView_consoles.GetNodeAt(e.Location);
+                toolStripButton4.Enabled = toolStripButton5.Enabled = treeView_consoles.SelectedNode != null;
 
                 ClearRoms();
                 ClearEmulators();
@@ -869,6 +906,7 @@ namespace PELBEDOR.EO
             if (treeView_consoles.SelectedNode.GetType() == typeof(TreeNodeConsole))
             {
                 TreeNodeConsole cTN = (TreeNodeConsole)treeView_consoles.SelectedNode;
+                TreeNode parent = cTN.Parent;
 
                 int index = treeView_consoles.SelectedNode.Index;
                 ((TreeNodeConsolesGroup)treeView_consoles.SelectedNode.Parent).ConsolesGroup.Consoles.RemoveAt(index);
@@ -879,8 +917,8 @@ namespace PELBEDOR.EO
                     index--;
                 }
 
-                ((TreeNodeConsolesGroup)treeView_consoles.SelectedNode.Parent).ConsolesGroup.Consoles.Insert(index, cTN.Console);
-                treeView_consoles.SelectedNode.Parent.Nodes.Insert(index, cTN);
+                ((TreeNodeConsolesGroup)parent).ConsolesGroup.Consoles.Insert(index, cTN.Console);
+                parent.Nodes.Insert(index, cTN);
 
                 treeView_consoles.SelectedNode = cTN;
 
@@ -890,6 +928,7 @@ namespace PELBEDOR.EO
             if (treeView_consoles.SelectedNode.GetType() == typeof(TreeNodeConsoleCategory))
             {
                 TreeNodeConsoleCategory ccTN = (TreeNodeConsoleCategory)treeView_consoles.SelectedNode;
+                TreeNode parent = ccTN.Parent;
 
                 int index = treeView_consoles.SelectedNode.Index;
                 ((TreeNodeConsole)treeView_consoles.SelectedNode.Parent).Console.Categories.RemoveAt(index);
@@ -900,13 +939,170 @@ namespace PELBEDOR.EO
                     index--;
                 }
 
-                ((TreeNodeConsole)treeView_consoles.SelectedNode.Parent).Console.Categories.Insert(index, ccTN.ConsoleCategory);
-                treeView_consoles.SelectedNode.Parent.Nodes.Insert(index, ccTN);
+                ((TreeNodeConsole)parent).Console.Categories.Insert(index, ccTN.ConsoleCategory);
+                parent.Nodes.Insert(index, ccTN);
 
                 treeView_consoles.SelectedNode = ccTN;
 
                 Save = true;
             }
+        }
+
+        // The info tab controls in the order of InformationContainerTabsPanel, and their dictionaries.
+        private TabControl[] InfoTabControls
+        {
+            get { return new TabControl[] { tabControl_TopLeft, tabControl_TopMiddle, tabControl_TopRight, tabControl_DownLeft, tabControl_DownMiddle, tabControl_DownRight }; }
+        }
+        private Dictionary<ICControl, int>[] InfoTabs
+        {
+            get { return new Dictionary<ICControl, int>[] { tabs_topLeft, tabs_topMiddle, tabs_topRight, tabs_downLeft, tabs_downMiddle, tabs_downRight }; }
+        }
+
+        internal void OpenProfile(string path)
+        {
+            if (IsSaveRequired() == false || Program.ProfileManager.Load(path) == false)
+            {
+                return;
+            }
+
+            Save = false;
+
+            CloseInformationContainers();
+            ClearRoms();
+            ClearEmulators();
+
+            treeView_consoles.Nodes.Clear();
+            foreach (ConsolesGroup cg in Program.ProfileManager.Profile.ConsoleGroups)
+            {
+                treeView_consoles.Nodes.Add(new TreeNodeConsolesGroup(cg));
+            }
+
+            string recent = Path.GetFullPath(path).GetDotPath();
+            Program.Settings.RecentProfiles.Remove(recent);
+            Program.Settings.RecentProfiles.Insert(0, recent);
+            RefreshRecents();
+        }
+        private void RefreshRecents()
+        {
+            recentToolStripMenuItem.DropDownItems.Clear();
+
+            foreach (string recent in Program.Settings.RecentProfiles)
+            {
+                recentToolStripMenuItem.DropDownItems.Add(recent);
+            }
+        }
+        // True when the window may go on: nothing is unsaved, or the user saved or chose not to.
+        private bool IsSaveRequired()
+        {
+            if (Save == false)
+            {
+                return true;
+            }
+
+            MessageDialogResult result = MessageDialog.ShowMessage(this, Program.ResourceManager.GetString("Message_SaveChangesToTheProfile"), Program.ResourceManager.GetString("Save"), MessageDialogButtons.YesNoCancel, MessageDialogIcon.Question);
+
+            if (result == MessageDialogResult.Yes)
+            {
+                if (File.Exists(Program.ProfileManager.FilePath))
+                {
+                    Save = !Program.ProfileManager.Save(Program.ProfileManager.FilePath);
+                }
+                else
+                {
+                    saveAsToolStripMenuItem_Click(this, EventArgs.Empty);
+                }
+
+                return Save == false;
+            }
+
+            return result == MessageDialogResult.No;
+        }
+
+        private void ClearRoms()
+        {
+            ManagedListView1.Items.Clear();
+        }
+        private void ClearEmulators()
+        {
+            listView_emulators.Items.Clear();
+        }
+        // Lists a rom once, however often it is added.
+        private void AddRomToList(Rom rom)
+        {
+            foreach (ListViewItem listed in ManagedListView1.Items)
+            {
+                if (listed.Tag == rom)
+                {
+                    return;
+                }
+            }
+
+            ListViewItem item = new ListViewItem(rom.Name);
+            item.Tag = rom;
+            ManagedListView1.Items.Add(item);
+        }
+        private void RefreshRomsFromConsole(PELBEDOR.EO.Base.Console console)
+        {
+            ClearRoms();
+
+            foreach (Rom rom in console.Roms)
+            {
+                AddRomToList(rom);
+            }
+        }
+        private void RefreshRomsFromCategory(PELBEDOR.EO.Base.Console console, string categoryName)
+        {
+            ClearRoms();
+
+            foreach (Rom rom in console.Roms)
+            {
+                if (rom.Categories.Contains(categoryName))
+                {
+                    AddRomToList(rom);
+                }
+            }
+        }
+        private void RefreshEmulatorsFromConsole(PELBEDOR.EO.Base.Console console)
+        {
+            ClearEmulators();
+
+            foreach (Emulator emulator in console.Emulators)
+            {
+                ListViewItem item = new ListViewItem(emulator.Name);
+                item.Tag = emulator;
+                listView_emulators.Items.Add(item);
+            }
+        }
+
+        private void ClearTheTempFolder()
+        {
+            string temp = Path.Combine(HelperTools.StartupFolder, "Temp");
+
+            if (Directory.Exists(temp))
+            {
+                Directory.Delete(temp, true);
+                Directory.CreateDirectory(temp);
+            }
+        }
+        private void CloseInformationContainers()
+        {
+            StopAllMedia();
+
+            foreach (TabControl tabControl in InfoTabControls)
+            {
+                tabControl.TabPages.Clear();
+            }
+
+            foreach (Dictionary<ICControl, int> tabs in InfoTabs)
+            {
+                tabs.Clear();
+            }
+
+            iccontrols.Clear();
+        }
+        private void SaveSettings()
+        {
+            Program.Settings.Save();
         }
     }
 }

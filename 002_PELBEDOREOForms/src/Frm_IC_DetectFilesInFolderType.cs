@@ -11,6 +11,8 @@ using System.Windows.Forms;
 
 namespace PELBEDOR.EO.Forms
 {
+    using Console = PELBEDOR.EO.Base.Console;
+
     public partial class Frm_IC_DetectFilesInFolderType : Form
     {
         ResourceManager resources;
