@@ -213,8 +213,6 @@ namespace PELBEDOR.EO.Tests
         {
             Frm_Main main = Start(WriteProfile());
             string saved = Path.Combine(Folder, "saved.eop");
-            Program.ProfileManager.Profile.ConsoleGroups[0].Consoles[0].Roms[0].ICItems.Add(new RomDataICItem("genre") { Text = "Platform" });
-            Program.ProfileManager.Profile.InformationContainers.Add(new RomDataInformationContainer("Genre"));
 
             Answer(DialogResult.OK, saved);
             Get<ToolStripMenuItem>(main, "saveAsToolStripMenuItem").PerformClick();
@@ -228,8 +226,11 @@ namespace PELBEDOR.EO.Tests
             Assert.Equal(Path.Combine(Folder, "Mario Kart.nes"), nes.Roms[1].Path);
             Assert.Equal(new[] { "Racing" }, nes.Roms[1].Categories);
             Assert.Equal("emulator.sh", nes.Emulators[0].ProgramPath);
-            Assert.Equal("Platform", ((RomDataICItem)nes.Roms[0].GetICItem("genre")).Text);
-            Assert.IsType<RomDataInformationContainer>(loaded.Profile.InformationContainers[0]);
+            Assert.Equal("1992", ((RomDataICItem)nes.Roms[1].GetICItem("year")).Text);
+            Assert.Null(nes.Roms[2].GetICItem("year"));
+            Assert.Equal(new[] { ".png" }, ((FilesInFolderInformationContainer)nes.GetICElementByID("snapshots").ParentContainer).Extensions);
+            Assert.Equal(InformationContainerTabsPanel.DownLeft, loaded.Profile.InformationContainers[2].TabsPanel);
+            Assert.Equal(new[] { "Year", "Genre" }, loaded.Profile.TabsPriority_TopLeft);
         }
 
         [Fact]

@@ -27,13 +27,16 @@ namespace PELBEDOR.EO.Tests
             <ConsoleCategory Name=""Racing"" />
           </Categories>
           <Roms>
-            <Rom Name=""Super Mario Bros""><Path>Super Mario Bros.nes</Path><Categories><Category>Platform</Category></Categories></Rom>
-            <Rom Name=""Mario Kart""><Path>Mario Kart.nes</Path><Categories><Category>Racing</Category></Categories></Rom>
+            <Rom Name=""Super Mario Bros""><Path>Super Mario Bros.nes</Path><Categories><Category>Platform</Category></Categories>
+              <ICItems><ICItem xsi:type=""RomDataICItem"" ParentID=""genre""><Text>Platform action</Text></ICItem></ICItems></Rom>
+            <Rom Name=""Mario Kart""><Path>Mario Kart.nes</Path><Categories><Category>Racing</Category></Categories>
+              <ICItems><ICItem xsi:type=""RomDataICItem"" ParentID=""genre""><Text>Racing</Text></ICItem><ICItem xsi:type=""RomDataICItem"" ParentID=""year""><Text>1992</Text></ICItem></ICItems></Rom>
             <Rom Name=""Zelda""><Path>Zelda.nes</Path></Rom>
           </Roms>
           <Emulators>
             <Emulator Name=""Emu""><ProgramPath>emulator.sh</ProgramPath></Emulator>
           </Emulators>
+          <ICElements><ICFilesInFolderConsoleItem ParentContainerID=""snapshots"" /></ICElements>
         </Console>
         <Console Name=""SNES"" />
       </Consoles>
@@ -44,6 +47,13 @@ namespace PELBEDOR.EO.Tests
       </Consoles>
     </ConsolesGroup>
   </ConsoleGroups>
+  <InformationContainers>
+    <InformationContainer xsi:type=""RomDataInformationContainer"" Name=""Genre"" TabsPanel=""TopLeft"" />
+    <InformationContainer xsi:type=""RomDataInformationContainer"" Name=""Year"" TabsPanel=""TopLeft"" />
+    <InformationContainer xsi:type=""FilesInFolderInformationContainer"" Name=""Snapshots"" TabsPanel=""DownLeft""><Extensions><Extension>.png</Extension></Extensions></InformationContainer>
+  </InformationContainers>
+  <TabsPriorityEnabled>true</TabsPriorityEnabled>
+  <TabsPriority_TopLeft><string>Year</string><string>Genre</string></TabsPriority_TopLeft>
 </Profile>";
 
         protected readonly string Folder = Path.Combine(Path.GetTempPath(), "pelbedor-" + Guid.NewGuid().ToString("N"));

@@ -178,7 +178,7 @@ namespace PELBEDOR.EO
             this.splitContainer_Roms_EmuPanel.Panel1.Controls.Add(this.toolStrip_search);
             this.splitContainer_Roms_EmuPanel.Panel2.Controls.Add(this.groupBox2);
             this.splitContainer_Roms_EmuPanel.Size = new System.Drawing.Size(736, 330);
-            this.splitContainer_Roms_EmuPanel.SplitterDistance = 500;
+            this.splitContainer_Roms_EmuPanel.SplitterDistance = 590;
             // 
             // ManagedListView1
             // 
@@ -189,6 +189,8 @@ namespace PELBEDOR.EO
             this.ManagedListView1.MultiSelect = false;
             this.ManagedListView1.Name = "ManagedListView1";
             this.ManagedListView1.View = System.Windows.Forms.View.Details;
+            this.ManagedListView1.SelectedIndexChanged += new System.EventHandler(this.ManagedListView1_SelectedIndexChanged);
+            this.ManagedListView1.DoubleClick += new System.EventHandler(this.ManagedListView1_DoubleClick);
             this.columnHeader_name.Text = "Name";
             this.columnHeader_name.Width = 400;
             // 
@@ -198,17 +200,27 @@ namespace PELBEDOR.EO
             this.toolStrip_search.Name = "toolStrip_search";
             this.toolStripLabel_search.Text = "Search";
             this.ComboBox_search.Name = "ComboBox_search";
+            this.ComboBox_search.Size = new System.Drawing.Size(100, 25);
+            this.ComboBox_search.TextChanged += new System.EventHandler(this.ComboBox_search_TextChanged);
             this.toolStripDropDownButton_search.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.SearchmatchWordToolStripMenuItem, this.SearchcaseSensitiveToolStripMenuItem });
             this.toolStripDropDownButton_search.Text = "Options";
+            this.SearchmatchWordToolStripMenuItem.CheckOnClick = true;
             this.SearchmatchWordToolStripMenuItem.Text = "Match word";
+            this.SearchcaseSensitiveToolStripMenuItem.CheckOnClick = true;
             this.SearchcaseSensitiveToolStripMenuItem.Text = "Case sensitive";
             this.toolStripLabel_filter.Text = "Filter";
             this.ComboBox_filter.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.ComboBox_filter.Name = "ComboBox_filter";
+            this.ComboBox_filter.Size = new System.Drawing.Size(100, 25);
+            this.ComboBox_filter.SelectedIndexChanged += new System.EventHandler(this.ComboBox_filter_Changed);
             this.ComboBox_filterSearchKey.Name = "ComboBox_filterSearchKey";
+            this.ComboBox_filterSearchKey.Size = new System.Drawing.Size(100, 25);
+            this.ComboBox_filterSearchKey.TextChanged += new System.EventHandler(this.ComboBox_filter_Changed);
             this.toolStripDropDownButton_filter.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.FiltermatchWordToolStripMenuItem1, this.FiltercaseSensitveToolStripMenuItem });
             this.toolStripDropDownButton_filter.Text = "Options";
+            this.FiltermatchWordToolStripMenuItem1.CheckOnClick = true;
             this.FiltermatchWordToolStripMenuItem1.Text = "Match word";
+            this.FiltercaseSensitveToolStripMenuItem.CheckOnClick = true;
             this.FiltercaseSensitveToolStripMenuItem.Text = "Case sensitive";
             // 
             // groupBox2
@@ -275,6 +287,7 @@ namespace PELBEDOR.EO
             this.Name = "Frm_Main";
             this.Text = "PELBEDOR.EO";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Frm_Main_FormClosing);
+            this.Resize += new System.EventHandler(this.Frm_Main_Resize);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

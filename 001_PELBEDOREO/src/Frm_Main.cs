@@ -980,6 +980,17 @@ namespace PELBEDOR.EO
             string recent = Path.GetFullPath(path).GetDotPath();
             Program.Settings.RecentProfiles.Remove(recent);
             Program.Settings.RecentProfiles.Insert(0, recent);
+            ComboBox_filter.Items.Clear();
+            foreach (InformationContainer ic in Program.ProfileManager.Profile.InformationContainers)
+            {
+                if (ic is RomDataInformationContainer)
+                {
+                    ComboBox_filter.Items.Add(ic.Name);
+                }
+            }
+
+            ShowInformationContainers();
+
             RefreshRecents();
         }
         private void RefreshRecents()
@@ -1099,6 +1110,110 @@ namespace PELBEDOR.EO
             }
 
             iccontrols.Clear();
+        }
+        // One ICControl for each IC, in a tab of its area's tab control; empty areas are collapsed.
+        private void ShowInformationContainers()
+        {
+            CloseInformationContainers();
+
+            foreach (InformationContainer container in Program.ProfileManager.Profile.InformationContainers)
+            {
+                ICControl ic = new ICControl(container);
+                TabControl tabControl = InfoTabControls[(int)container.TabsPanel];
+                TabPage page = new TabPage(container.Name);
+                page.Controls.Add(ic);
+
+                InfoTabs[(int)container.TabsPanel].Add(ic, tabControl.TabPages.Count);
+                tabControl.TabPages.Add(page);
+                iccontrols.Add(ic);
+            }
+
+            splitContainer_RomsInfo.Panel2Collapsed = CollapseEmptyInfoTabs(splitContainer_infoTabs_main) == false;
+
+            FixInfoTabs();
+        }
+        // Collapses each panel that holds no tabs; true when the control holds any.
+        private bool CollapseEmptyInfoTabs(Control control)
+        {
+            SplitContainer split = control as SplitContainer;
+
+            if (split == null)
+            {
+                return ((TabControl)control).TabCount > 0;
+            }
+
+            bool panel1 = CollapseEmptyInfoTabs(split.Panel1.Controls[0]);
+            bool panel2 = CollapseEmptyInfoTabs(split.Panel2.Controls[0]);
+
+            split.Panel1Collapsed = panel1 == false;
+            split.Panel2Collapsed = panel2 == false;
+
+            return panel1 || panel2;
+        }
+        private void Frm_Main_Resize(object sender, EventArgs e)
+        {
+            if (WindowState != FormWindowState.Minimized)
+            {
+                FixInfoTabs();
+            }
+        }
+
+        // The roms of the selected console, or of the selected category.
+        private List<Rom> GetSelectedRoms()
+        {
+            TreeNode node = treeView_consoles.SelectedNode;
+
+            if (node is TreeNodeConsole)
+            {
+                return ((TreeNodeConsole)node).Console.Roms;
+            }
+
+            if (node is TreeNodeConsoleCategory)
+            {
+                return ((TreeNodeConsole)node.Parent).Console.Roms.FindAll(rom => rom.Categories.Contains(((TreeNodeConsoleCategory)node).ConsoleCategory.Name));
+            }
+
+            return new List<Rom>();
+        }
+        private void ComboBox_search_TextChanged(object sender, EventArgs e)
+        {
+            FindInList(GetSelectedRoms());
+        }
+        private void ComboBox_filter_Changed(object sender, EventArgs e)
+        {
+            if (ComboBox_filter.SelectedIndex >= 0)
+            {
+                FilterList(GetSelectedRoms());
+            }
+        }
+
+        private void ManagedListView1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (ManagedListView1.SelectedItems.Count != 1)
+            {
+                return;
+            }
+
+            foreach (ICControl ic in iccontrols)
+            {
+                ic.ShowRom((Rom)ManagedListView1.SelectedItems[0].Tag);
+            }
+
+            DoTabsPriority();
+        }
+        // Starts the selected emulator, else the console's first, with the rom's full path.
+        private void ManagedListView1_DoubleClick(object sender, EventArgs e)
+        {
+            if (ManagedListView1.SelectedItems.Count != 1 || listView_emulators.Items.Count == 0)
+            {
+                return;
+            }
+
+            ListViewItem emulatorItem = listView_emulators.SelectedItems.Count > 0 ? listView_emulators.SelectedItems[0] : listView_emulators.Items[0];
+            Emulator emulator = (Emulator)emulatorItem.Tag;
+            Rom rom = (Rom)ManagedListView1.SelectedItems[0].Tag;
+
+            emuProcess = Process.Start(emulator.ProgramPath.GetFullPath(), "\"" + rom.Path.GetFullPath() + "\"");
         }
         private void SaveSettings()
         {
