@@ -15,11 +15,6 @@ namespace PELBEDOR.EO.Tests
             return items.Select(item => item is TreeNode ? ((TreeNode)item).Text : ((ListViewItem)item).Text).ToArray();
         }
 
-        private static void Click(TreeView tree, TreeNode node, int x = 100)
-        {
-            Call(tree, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, node.Bounds.Y + 2, 0));
-        }
-
         // Edits a node's label as the user does: the edit box's text, then Enter.
         private static void Rename(TreeView tree, TreeNode node, string label)
         {
@@ -74,13 +69,11 @@ namespace PELBEDOR.EO.Tests
         [Fact]
         public void SelectingAConsoleOrCategoryListsItsRomsAndEmulators()
         {
-            Frm_Main main = Start(WriteProfile());
+            Frm_Main main = StartOnNes(WriteProfile());
             TreeView tree = Get<TreeView>(main, "treeView_consoles");
             ListView roms = Get<ListView>(main, "ManagedListView1");
             ListView emulators = Get<ListView>(main, "listView_emulators");
-            tree.ExpandAll();
 
-            Click(tree, tree.Nodes[0].Nodes[0]);
             Assert.Equal(new[] { "Super Mario Bros", "Mario Kart", "Zelda" }, Texts(roms.Items.Cast<object>()));
             Assert.Equal(new[] { "Emu" }, Texts(emulators.Items.Cast<object>()));
 

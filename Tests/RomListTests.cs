@@ -11,14 +11,10 @@ namespace PELBEDOR.EO.Tests
         private Frm_Main main;
         private ListView roms;
 
-        // Starts on the test profile with the NES console selected.
         private void StartOnNes()
         {
-            main = Start(WriteProfile());
+            main = StartOnNes(WriteProfile());
             roms = Get<ListView>(main, "ManagedListView1");
-            TreeView tree = Get<TreeView>(main, "treeView_consoles");
-            tree.ExpandAll();
-            Call(tree, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 100, tree.Nodes[0].Nodes[0].Bounds.Y + 2, 0));
         }
 
         private string[] Listed()

@@ -95,6 +95,22 @@ namespace PELBEDOR.EO.Tests
             return main;
         }
 
+        // A left click on a tree node, x pixels from the tree's left edge.
+        protected static void Click(TreeView tree, TreeNode node, int x = 100)
+        {
+            Call(tree, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, node.Bounds.Y + 2, 0));
+        }
+
+        // Starts on the profile with the tree expanded and the NES console selected.
+        protected Frm_Main StartOnNes(string path)
+        {
+            Frm_Main main = Start(path);
+            TreeView tree = Get<TreeView>(main, "treeView_consoles");
+            tree.ExpandAll();
+            Click(tree, tree.Nodes[0].Nodes[0]);
+            return main;
+        }
+
         protected static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
@@ -114,9 +130,25 @@ namespace PELBEDOR.EO.Tests
             }
         }
 
-        // Answers the next modal window: a file dialog saves to fileName, other windows close with result.
+        // Answers the next modal window: a file dialog takes fileName, other windows close with result.
         // Returns the captions of the windows answered.
         protected List<string> Answer(DialogResult result, string fileName = null)
+        {
+            return OnModal(form =>
+            {
+                ComboBox name = form.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+                if (fileName != null && name != null)
+                {
+                    name.Text = fileName;
+                    form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                }
+                else
+                    form.DialogResult = result;
+            });
+        }
+
+        // Runs the action on the next modal window, once it is shown.
+        protected List<string> OnModal(Action<Form> action)
         {
             List<string> captions = new List<string>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -128,14 +160,7 @@ namespace PELBEDOR.EO.Tests
                 {
                     timer.Stop();
                     captions.Add(form.Text);
-                    ComboBox name = form.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
-                    if (fileName != null && name != null)
-                    {
-                        name.Text = fileName;
-                        form.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                    }
-                    else
-                        form.DialogResult = result;
+                    action(form);
                 }
             };
             timer.Start();

@@ -1,5 +1,6 @@
 using PELBEDOR.EO.Base;
 using PELBEDOR.EO.Controls;
+using PELBEDOR.EO.Forms;
 using PELBEDOR.Forms;
 using PELBEDOR.Utilities;
 using System;
@@ -1056,15 +1057,18 @@ namespace PELBEDOR.EO
         {
             ClearRoms();
 
+            ManagedListView1.BeginUpdate();
             foreach (Rom rom in console.Roms)
             {
                 AddRomToList(rom);
             }
+            ManagedListView1.EndUpdate();
         }
         private void RefreshRomsFromCategory(PELBEDOR.EO.Base.Console console, string categoryName)
         {
             ClearRoms();
 
+            ManagedListView1.BeginUpdate();
             foreach (Rom rom in console.Roms)
             {
                 if (rom.Categories.Contains(categoryName))
@@ -1072,6 +1076,7 @@ namespace PELBEDOR.EO
                     AddRomToList(rom);
                 }
             }
+            ManagedListView1.EndUpdate();
         }
         private void RefreshEmulatorsFromConsole(PELBEDOR.EO.Base.Console console)
         {
@@ -1158,6 +1163,18 @@ namespace PELBEDOR.EO
             }
         }
 
+        // The selected console, or the console of the selected category.
+        private PELBEDOR.EO.Base.Console GetSelectedConsole()
+        {
+            TreeNode node = treeView_consoles.SelectedNode;
+
+            if (node is TreeNodeConsoleCategory)
+            {
+                node = node.Parent;
+            }
+
+            return node is TreeNodeConsole ? ((TreeNodeConsole)node).Console : null;
+        }
         // The roms of the selected console, or of the selected category.
         private List<Rom> GetSelectedRoms()
         {
@@ -1170,20 +1187,51 @@ namespace PELBEDOR.EO
 
             if (node is TreeNodeConsoleCategory)
             {
-                return ((TreeNodeConsole)node.Parent).Console.Roms.FindAll(rom => rom.Categories.Contains(((TreeNodeConsoleCategory)node).ConsoleCategory.Name));
+                return GetSelectedConsole().Roms.FindAll(rom => rom.Categories.Contains(((TreeNodeConsoleCategory)node).ConsoleCategory.Name));
             }
 
             return new List<Rom>();
         }
+
+        // Lists the selected console's files-in-folder ICs under "Detect files in folder".
+        private void editToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
+        {
+            detectToolStripMenuItem.DropDownItems.Clear();
+
+            if (GetSelectedConsole() != null)
+            {
+                foreach (ICFilesInFolderConsoleItem element in GetSelectedConsole().ICElements)
+                {
+                    detectToolStripMenuItem.DropDownItems.Add(element.ParentContainer.Name).Tag = element.ParentContainer.ID;
+                }
+            }
+
+            detectToolStripMenuItem.Enabled = detectToolStripMenuItem.DropDownItems.Count > 0;
+        }
+        private void detectToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            Frm_IC_DetectFilesInFolderType frm = new Frm_IC_DetectFilesInFolderType(GetSelectedConsole(), (string)e.ClickedItem.Tag);
+
+            if (frm.ShowDialog(this) == DialogResult.OK)
+            {
+                Save = true;
+
+                ManagedListView1_SelectedIndexChanged(this, EventArgs.Empty);
+            }
+        }
         private void ComboBox_search_TextChanged(object sender, EventArgs e)
         {
+            ManagedListView1.BeginUpdate();
             FindInList(GetSelectedRoms());
+            ManagedListView1.EndUpdate();
         }
         private void ComboBox_filter_Changed(object sender, EventArgs e)
         {
             if (ComboBox_filter.SelectedIndex >= 0)
             {
+                ManagedListView1.BeginUpdate();
                 FilterList(GetSelectedRoms());
+                ManagedListView1.EndUpdate();
             }
         }
 

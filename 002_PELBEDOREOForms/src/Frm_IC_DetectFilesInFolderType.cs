@@ -125,7 +125,7 @@ namespace PELBEDOR.EO.Forms
                         tsItem.Files = new List<string>();
 
                     foreach (string file in files)
-                        if ((item.ParentContainer as FilesInFolderInformationContainer).Extensions.Contains(Path.GetExtension(file).ToLower()))
+                        if (extensions.Contains(Path.GetExtension(file).ToLower()))
                         {
                             string fileName = Path.GetFileNameWithoutExtension(file);
                             string romName = Path.GetFileNameWithoutExtension(rom.Path);
