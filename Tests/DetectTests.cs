@@ -128,6 +128,10 @@ namespace PELBEDOR.EO.Tests
                 Check(dialog, "checkBox_clearRomCollection", false);
             });
             Assert.Equal(new[] { "Mario.png", "Super Mario.png" }, Files(Nes.Roms[0]));
+
+            Detect(dialog => Check(dialog, "checkBox_doubleStage", true));
+            Assert.Equal(new[] { "Mario.png", "Super Mario.png" }, Files(Nes.Roms[0]));
+            Assert.Equal(new[] { "Zelda 2.png" }, Files(Nes.Roms[2]));
         }
 
         [Fact]

@@ -605,7 +605,8 @@ namespace PELBEDOR.EO
         }
         private void treeView_consoles_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(treeView_consoles.BackColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+            using (SolidBrush back = new SolidBrush(treeView_consoles.BackColor))
+                e.Graphics.FillRectangle(back, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
 
             int w = trackBar_consolesImageSize.Value;
             int h = trackBar_consolesImageSize.Value;
@@ -621,11 +622,11 @@ namespace PELBEDOR.EO
                 {
                     if (treeView_consoles.Focused)
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                        e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                        e.Graphics.FillRectangle(Brushes.LightGray, e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
                     }
 
                     
@@ -650,7 +651,7 @@ namespace PELBEDOR.EO
                 }
 
                 e.Graphics.DrawImage(img, e.Bounds.X + realX, e.Bounds.Y + 2, w, h);
-                e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, new SolidBrush(Color.Black), new PointF(e.Bounds.X + w + 20, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
+                e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, Brushes.Black, new PointF(e.Bounds.X + w + 20, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
             }
 
             realX = realX + 16;
@@ -660,11 +661,11 @@ namespace PELBEDOR.EO
                 {
                     if (treeView_consoles.Focused)
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                        e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                        e.Graphics.FillRectangle(Brushes.LightGray, e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
                     }
 
                     
@@ -690,7 +691,7 @@ namespace PELBEDOR.EO
                 }
 
                 e.Graphics.DrawImage(img, e.Bounds.X + realX, e.Bounds.Y + 2, w, h);
-                e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, new SolidBrush(Color.Black), new PointF(e.Bounds.X + w + realX, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
+                e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, Brushes.Black, new PointF(e.Bounds.X + w + realX, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
             }
 
             realX = realX + 16;
@@ -700,11 +701,11 @@ namespace PELBEDOR.EO
                 {
                     if (treeView_consoles.Focused)
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(SystemColors.Highlight), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                        e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
+                        e.Graphics.FillRectangle(Brushes.LightGray, e.Bounds.X + realX, e.Bounds.Y + 2, w + s.Width + 5, h);
                     }
 
                     
@@ -725,7 +726,7 @@ namespace PELBEDOR.EO
                 if (e.Bounds.Y > 0)
                 {
                     e.Graphics.DrawImage(img, e.Bounds.X + realX, e.Bounds.Y + 2, w, h);
-                    e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, new SolidBrush(Color.Black), new PointF(e.Bounds.X + w + realX, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
+                    e.Graphics.DrawString(e.Node.Text, treeView_consoles.Font, Brushes.Black, new PointF(e.Bounds.X + w + realX, e.Bounds.Y + (e.Bounds.Height / 2 - 5)));
                 }
             }
         }

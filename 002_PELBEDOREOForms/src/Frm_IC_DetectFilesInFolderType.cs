@@ -121,7 +121,7 @@ namespace PELBEDOR.EO.Forms
                         rom.ICItems.Add(tsItem);
                     }
 
-                    if (clearRomsCollection)
+                    if (clearRomsCollection && !isDoubleStage)
                         tsItem.Files = new List<string>();
 
                     foreach (string file in files)
@@ -157,7 +157,7 @@ namespace PELBEDOR.EO.Forms
                                 {
                                     if (!fileName.IsStringContainsNumbers() || (fileName.IsStringContainsNumbers() && !romName.IsStringContainsNumbers()))
                                     {
-                                        if (!tsItem.Files.Contains(file))
+                                        if (!tsItem.Files.Contains(file.GetDotPath()))
                                             tsItem.Files.Add(file.GetDotPath());
                                     }
                                     else
@@ -165,7 +165,7 @@ namespace PELBEDOR.EO.Forms
                                 }
                                 else
                                 {
-                                    if (!tsItem.Files.Contains(file))
+                                    if (!tsItem.Files.Contains(file.GetDotPath()))
                                         tsItem.Files.Add(file.GetDotPath());
                                 }
                                 if (turbo)
@@ -442,8 +442,8 @@ namespace PELBEDOR.EO.Forms
             // they stay enabled.
             checkBox_caseSensitive.Enabled =
             checkBox_doubleStage.Enabled =
-            checkBox_matchFileName.Enabled =
-            checkBox_turbo.Enabled = !checkBox_UseBackup.Checked;
+            checkBox_matchFileName.Enabled = !checkBox_UseBackup.Checked;
+            checkBox_turbo.Enabled = !checkBox_UseBackup.Checked && !checkBox_doubleStage.Checked;
         }
 
         private void button3_Click(object sender, EventArgs e)
