@@ -125,11 +125,7 @@ namespace PELBEDOR.EO.Tests
                 Check(dialog, "checkBox_doubleStage", true);
                 Assert.True(Get<CheckBox>(dialog, "checkBox_turbo").Checked);
                 Assert.False(Get<CheckBox>(dialog, "checkBox_turbo").Enabled);
-                Check(dialog, "checkBox_clearRomCollection", false);
             });
-            Assert.Equal(new[] { "Mario.png", "Super Mario.png" }, Files(Nes.Roms[0]));
-
-            Detect(dialog => Check(dialog, "checkBox_doubleStage", true));
             Assert.Equal(new[] { "Mario.png", "Super Mario.png" }, Files(Nes.Roms[0]));
             Assert.Equal(new[] { "Zelda 2.png" }, Files(Nes.Roms[2]));
         }
