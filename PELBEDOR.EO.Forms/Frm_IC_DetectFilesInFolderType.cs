@@ -21,8 +21,8 @@ namespace PELBEDOR.EO.Forms
         private ICFilesInFolderConsoleItem item;
         bool isMultiDetect;
         private Thread mainThread;
-        private bool progresDone;
-        private int currentPrec;
+        private bool progressDone;
+        private int currentPercent;
         private string currentStatus = "";
 
         private bool includeSubFolders;
@@ -66,22 +66,22 @@ namespace PELBEDOR.EO.Forms
             temp = temp.Substring(0, temp.Length - 1);
             this.textBox_types.Text = temp;
 
-            this.Text = resources.GetString("Detect") + " " + this.item.ParentContainer.Name + " " + resources.GetString("Files"); ;
+            this.Text = resources.GetString("Detect") + " " + this.item.ParentContainer.Name + " " + resources.GetString("Files");
         }
 
-        private void DONE()
+        private void Done()
         {
             // The worker thread calls this, and DialogResult and Close must run on the UI thread.
             if (InvokeRequired)
-                Invoke((Action)DONE1);
+                Invoke((Action)CloseAsDone);
             else
-                DONE1();
+                CloseAsDone();
         }
-        private void DONE1()
+        private void CloseAsDone()
         {
             // Set before Close, so FormClosing sees the run as finished and does not ask whether
             // to stop it.
-            this.progresDone = true;
+            this.progressDone = true;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
@@ -89,7 +89,7 @@ namespace PELBEDOR.EO.Forms
         private void Progress()
         {
             this.currentStatus = resources.GetString("Status_Calculating") + " ...";
-            currentPrec = 0;
+            currentPercent = 0;
 
             bool isDoubleStage = false;
 
@@ -182,8 +182,8 @@ namespace PELBEDOR.EO.Forms
 
                     // This is computed before count++, so with 4 roms the third shows "3/4 (50%)".
                     // It never divides by zero, because the body runs only when Roms has items.
-                    currentPrec = count * 100 / console.Roms.Count;
-                    currentStatus = resources.GetString("Status_Detecting") + " " + (count + 1).ToString() + "/" + console.Roms.Count + " (" + currentPrec + "%)";
+                    currentPercent = count * 100 / console.Roms.Count;
+                    currentStatus = resources.GetString("Status_Detecting") + " " + (count + 1).ToString() + "/" + console.Roms.Count + " (" + currentPercent + "%)";
                     count++;
                 }
                 // The rom loop runs at most twice. A second pass happens only with doubleStage,
@@ -194,13 +194,13 @@ namespace PELBEDOR.EO.Forms
                     break;
             }
 
-            DONE();
+            Done();
         }
 
         private void ProgressOfBackup()
         {
             this.currentStatus = resources.GetString("Status_Calculating") + " ...";
-            currentPrec = 0;
+            currentPercent = 0;
 
             List<string> folders = new List<string>();
             foreach (string item in this.listBox1.Items)
@@ -232,8 +232,8 @@ namespace PELBEDOR.EO.Forms
                     tempDicFolder.Add(sha1, file);
 
                 // files.Count is at least 1 whenever this body runs.
-                currentPrec = count * 100 / files.Count;
-                currentStatus = resources.GetString("Status_Buffering") + " " + (count + 1).ToString() + "/" + files.Count + " (" + currentPrec + "%)";
+                currentPercent = count * 100 / files.Count;
+                currentStatus = resources.GetString("Status_Buffering") + " " + (count + 1).ToString() + "/" + files.Count + " (" + currentPercent + "%)";
                 count++;
             }
 
@@ -277,8 +277,8 @@ namespace PELBEDOR.EO.Forms
                 }
                 // i has already been moved past any block read above, so the progress jumps one
                 // block at a time.
-                currentPrec = i * 100 / backup.Length;
-                currentStatus = resources.GetString("Status_ReadingDatabaseFile") + " " + (i + 1).ToString() + "/" + backup.Length + " (" + currentPrec + "%)";
+                currentPercent = i * 100 / backup.Length;
+                currentStatus = resources.GetString("Status_ReadingDatabaseFile") + " " + (i + 1).ToString() + "/" + backup.Length + " (" + currentPercent + "%)";
             }
 
             // Check roms
@@ -311,17 +311,17 @@ namespace PELBEDOR.EO.Forms
                     foreach (string item in temp)
                         if (tempDicFolder.Keys.Contains(item))
                         {
-                            tsItem.Files.Add((tempDicFolder[item] as string).GetDotPath());
+                            tsItem.Files.Add(tempDicFolder[item].GetDotPath());
                             break;
                         }
                 }
 
-                currentPrec = count * 100 / console.Roms.Count;
-                currentStatus = resources.GetString("Status_Detecting") + " " + (count + 1).ToString() + "/" + console.Roms.Count + " (" + currentPrec + "%)";
+                currentPercent = count * 100 / console.Roms.Count;
+                currentStatus = resources.GetString("Status_Detecting") + " " + (count + 1).ToString() + "/" + console.Roms.Count + " (" + currentPercent + "%)";
                 count++;
             }
 
-            DONE();
+            Done();
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -396,7 +396,7 @@ namespace PELBEDOR.EO.Forms
                 this.item.MemoryFolders.Add(item);
 
             if (this.mainThread != null &&
-                !this.progresDone &&
+                !this.progressDone &&
                 this.mainThread.IsAlive)
             {
                 // The form stays open either way. After Yes the run is aborted and the controls
@@ -422,7 +422,7 @@ namespace PELBEDOR.EO.Forms
             // The worker writes these fields and this tick copies them to the UI. The progress bar
             // keeps its default range of 0 to 100.
             this.status_label1.Text = this.currentStatus;
-            this.progressBar1.Value = this.currentPrec;
+            this.progressBar1.Value = this.currentPercent;
         }
         private void checkBox_doubleStage_CheckedChanged(object sender, EventArgs e)
         {
