@@ -216,7 +216,6 @@ namespace PELBEDOR.EO
             {
                 if (ic is RomDataInformationContainer && ic.Name.ToLower() == newic.ToLower())
                 {
-                    string id = ic.ID;
                     current = true;
                     break;
                 }
@@ -225,7 +224,6 @@ namespace PELBEDOR.EO
             if (current == false)
             {
                 RomDataInformationContainer newICData = new RomDataInformationContainer(newic);
-                string id = newICData.ID;
                 Program.ProfileManager.Profile.InformationContainers.Add(newICData);
             }
         }
@@ -263,18 +261,18 @@ namespace PELBEDOR.EO
                 {
                     for (int i = 0; i < r.Name.Length - key.Length + 1; i++)
                     {
-                        string roMName = r.Name.Substring(i, key.Length);
+                        string namePart = r.Name.Substring(i, key.Length);
 
                         if (SearchcaseSensitiveToolStripMenuItem.Checked == false)
                         {
-                            if (roMName.ToLower() == key.ToLower())
+                            if (namePart.ToLower() == key.ToLower())
                             {
                                 AddRomToList(r);
                             }
                         }
                         else 
                         {
-                            if (roMName == key)
+                            if (namePart == key)
                             {
                                 AddRomToList(r);
                             }
@@ -345,17 +343,17 @@ namespace PELBEDOR.EO
                 {
                     for (int i = 0; i < dataicitem.Text.Length - key.Length + 1; i++)
                     {
-                        string roMData = dataicitem.Text.Substring(i, key.Length);
+                        string dataPart = dataicitem.Text.Substring(i, key.Length);
 
                         if (FiltercaseSensitveToolStripMenuItem.Checked == false)
                         {
-                            if (roMData.ToLower() == key.ToLower())
+                            if (dataPart.ToLower() == key.ToLower())
                             {
                                 AddRomToList(r);
                             }
                         }else 
                         {
-                            if (roMData == key)
+                            if (dataPart == key)
                             {
                                 AddRomToList(r);
                             }
@@ -518,8 +516,6 @@ namespace PELBEDOR.EO
         
         private void treeView_consoles_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            TreeNode node = treeView_consoles.SelectedNode;
-
         }
         private void treeView_consoles_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
@@ -611,7 +607,7 @@ namespace PELBEDOR.EO
             int w = trackBar_consolesImageSize.Value;
             int h = trackBar_consolesImageSize.Value;
 
-            Size s = System.Windows.Forms.TextRenderer.MeasureText(e.Node.Text, treeView_consoles.Font);
+            Size s = TextRenderer.MeasureText(e.Node.Text, treeView_consoles.Font);
 
             Image img = null;
 
